@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Imaging;
+using System.Windows.Controls.Primitives;
+using Microsoft.Win32;
+using System.IO;
+
+
+namespace XPSReaderWPF
+{
+    /// <summary>
+    /// Logique d'interaction pour ChooseXPS.xaml
+    /// </summary>
+    public partial class ChooseXPS : Window
+    {
+        // Private field
+        private string _filename;
+
+        // accessor
+        public string Filename
+        {
+            get { return _filename; }
+            set { _filename = value; }
+        }
+
+        // Constructor
+        public ChooseXPS()
+        {
+            InitializeComponent();
+        }
+
+        // Method to load the XPS File
+        private void btBrowse_Click(object sender, RoutedEventArgs e)
+        {
+            string folderImage = "";
+            string[] folderSplit;
+            char[] splitChar = { '\\', '.' };
+            int lastPage = 0;
+            double pageHeight;
+            double pageWidth;
+            int i = 0;
+
+            // File choice are given
+            OpenFileDialog dlg = new OpenFileDialog();
+            dlg.Filter = "XPS Document|*.xps";
+            if (dlg.ShowDialog() == true)
+            {
+                Filename = dlg.FileName;
+                // Splitting on backslash and dot leaves the bare file name second to last, e.g.
+                // "C:\Docs\report.xps" gives "report"; "my.report.xps" also gives only "report".
+                folderSplit = Filename.Split(splitChar);
+                folderImage = folderSplit[folderSplit.Count() - 2];
+
+                // folderImage holds no directory, so page images are checked relative to the
+                // current directory; page 0 existing decides reuse over conversion.
+                try
+                {
+                    // Application visibility
+                    this.Visibility = Visibility.Hidden;
+
+                    // If conversion files don't exist
+                    if (!File.Exists(folderImage + ".Page" + (i) + ".png"))
+                    {
+                        // Lauch of the loading window
+                        Loading wLoading = new Loading();
+                        wLoading.Show();
+
+                        // XPS document conversion and return of the last page and the dimensions
+                        XPSConversion pngFile = new XPSConversion(Filename);
+                        // This value and the count from cached files both reach Reader as
+                        // lastPage, so they must mean the same thing.
+                        lastPage = pngFile.SaveXpsPageToBitmap(Filename, folderImage);
+                        pageHeight = pngFile.PageHeight;
+                        pageWidth = pngFile.PageWidth;
+
+                        // Closure of the loading window
+                        wLoading.Close();
+                    }
+                    else
+                    {
+                        // Creation of an image
+                        Image imagetotal = new Image();
+                        BitmapImage b = new BitmapImage();
+                        b.BeginInit();
+                        b.UriSource = new Uri(folderImage + ".Page" + (i) + ".png", UriKind.RelativeOrAbsolute);
+                        b.EndInit();
+
+                        // Get the last page and the dimensions
+                        imagetotal.Source = b;
+                        // Only page 0 is measured.
+                        pageHeight = imagetotal.Source.Height;
+                        pageWidth = imagetotal.Source.Width;
+
+                        // Counts consecutive files from Page0 and stops at the first gap, e.g.
+                        // Page0 to Page4 give 5.
+                        while (File.Exists(folderImage + ".Page" + (i) + ".png"))
+                        {
+                            i++;
+                        }
+                        // Post-decrement assigns i before lowering it, so lastPage is the file
+                        // count.
+                        lastPage = i--;
+                    }
+
+                    // Open the Reader with the right informations
+                    Reader rXPS = new Reader(folderImage, lastPage, pageHeight, pageWidth);
+                    rXPS.ShowDialog();
+                }
+                catch
+                {
+                    // Any exception in the block, including from the reader window, ends the
+                    // application.
+                    MessageBox.Show("There is a problem during the XPS document conversion.");
+                    Application.Current.Shutdown();
+                }
+            }
+        }
+    }
+}
