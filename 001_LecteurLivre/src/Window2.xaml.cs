@@ -54,9 +54,13 @@ namespace LecteurLivre
                     // Only the presence of Page0 decides whether the XPS is converted again.
                     if (!File.Exists(name + ".Page0.png"))
                     {
+                        // La fenêtre "Chargement..." reste affichée pendant la conversion.
+                        Chargement chargement = new Chargement();
+                        chargement.Show();
                         XPSConvertion xpsconv = new XPSConvertion(Filename);
                         
                         pageCount = xpsconv.SaveXpsPageToBitmap(Filename, name);
+                        chargement.Close();
                     }
                     else
                     {
@@ -73,6 +77,7 @@ namespace LecteurLivre
                 }
                 catch
                 {MessageBox.Show("Attention problème pendant la conversion !");
+                    this.Visibility = Visibility.Visible;
                 }
             }
         }
