@@ -38,6 +38,16 @@ namespace LecteurLivre
             NbPage = nbPage;
         }
 
+        /// <summary>
+        /// Ouvre le lecteur à la taille d'une feuille de deux pages de pageWidth x pageHeight.
+        /// </summary>
+        public Window1(string filename, int nbPage, double pageHeight, double pageWidth)
+            : this(filename, nbPage)
+        {
+            Width = 2 * pageWidth;
+            Height = pageHeight;
+        }
+
        
 
         private void Window_SizeChanged(object sender, SizeChangedEventArgs e)

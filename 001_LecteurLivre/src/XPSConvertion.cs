@@ -9,7 +9,7 @@ namespace LecteurLivre
     /// <summary>
     /// Renders each page of an XPS file to its own PNG file.
     /// </summary>
-    class XPSConvertion
+    public class XPSConvertion
     {
 
         // Fonction d'enregistrement des pages d'un XPS en PNG
@@ -28,6 +28,21 @@ namespace LecteurLivre
         {
             get { return _pageCount; }
             set { _pageCount = value; }
+        }
+
+        // Taille de l'image de la page 0, en pixels à 96 DPI
+        private double _pageHeight;
+        public double PageHeight
+        {
+            get { return _pageHeight; }
+            set { _pageHeight = value; }
+        }
+
+        private double _pageWidth;
+        public double PageWidth
+        {
+            get { return _pageWidth; }
+            set { _pageWidth = value; }
         }
         public XPSConvertion(string filename)
         {
@@ -54,6 +69,11 @@ namespace LecteurLivre
                     );
 
                 targetBitmap.Render(documentPage.Visual);
+                if (i == 0)
+                {
+                    PageHeight = targetBitmap.Height;
+                    PageWidth = targetBitmap.Width;
+                }
 
                 PngBitmapEncoder bitmapEncoder = new PngBitmapEncoder();
                 bitmapEncoder.Frames.Add(BitmapFrame.Create(targetBitmap));

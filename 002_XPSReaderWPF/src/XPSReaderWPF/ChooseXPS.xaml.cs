@@ -6,6 +6,7 @@ using System.Windows.Media.Imaging;
 using System.Windows.Controls.Primitives;
 using Microsoft.Win32;
 using System.IO;
+using LecteurLivre;
 
 
 namespace XPSReaderWPF
@@ -68,7 +69,7 @@ namespace XPSReaderWPF
                         wLoading.Show();
 
                         // XPS document conversion and return of the last page and the dimensions
-                        XPSConversion pngFile = new XPSConversion(Filename);
+                        XPSConvertion pngFile = new XPSConvertion(Filename);
                         // This value and the count from cached files both reach Reader as
                         // lastPage, so they must mean the same thing.
                         lastPage = pngFile.SaveXpsPageToBitmap(Filename, folderImage);
@@ -105,8 +106,9 @@ namespace XPSReaderWPF
                     }
 
                     // Open the Reader with the right informations
-                    Reader rXPS = new Reader(folderImage, lastPage, pageHeight, pageWidth);
+                    Window1 rXPS = new Window1(folderImage, lastPage, pageHeight, pageWidth);
                     rXPS.ShowDialog();
+                    this.Visibility = Visibility.Visible;
                 }
                 catch
                 {
