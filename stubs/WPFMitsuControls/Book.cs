@@ -35,6 +35,7 @@ namespace WPFMitsuControls
         protected override void OnItemsChanged(NotifyCollectionChangedEventArgs e)
         {
             base.OnItemsChanged(e);
+            // Clamps the index again and shows the current sheet with the new pages.
             CurrentSheetIndex = CurrentSheetIndex;
         }
 
