@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Controls;
 using System.Windows.Media.Imaging;
 
@@ -11,12 +12,12 @@ namespace LecteurLivre
     {
         /// <summary>
         /// Affiche l'image PNG du chemin donné, relatif au répertoire courant où XPSConvertion
-        /// l'a écrite.
+        /// l'a écrite ; une Uri relative serait cherchée dans les ressources de l'application.
         /// </summary>
         public UCPng(string filename)
         {
             InitializeComponent();
-            image1.Source = new BitmapImage(new Uri(filename, UriKind.RelativeOrAbsolute));
+            image1.Source = new BitmapImage(new Uri(Path.GetFullPath(filename)));
         }
     }
 }

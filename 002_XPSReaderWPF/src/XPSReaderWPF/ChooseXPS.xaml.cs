@@ -85,7 +85,8 @@ namespace XPSReaderWPF
                         Image imagetotal = new Image();
                         BitmapImage b = new BitmapImage();
                         b.BeginInit();
-                        b.UriSource = new Uri(folderImage + ".Page" + (i) + ".png", UriKind.RelativeOrAbsolute);
+                        // A relative Uri would be looked up in the application's resources.
+                        b.UriSource = new Uri(Path.GetFullPath(folderImage + ".Page" + (i) + ".png"));
                         b.EndInit();
 
                         // Get the last page and the dimensions
