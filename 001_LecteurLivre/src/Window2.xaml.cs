@@ -35,7 +35,7 @@ namespace LecteurLivre
         {
             //OpenFile
             string name = "";
-            char[] charSeparators = new char[] { '\\', '.' };
+            char[] charSeparators = new char[] { '\\', ':' };
             int pageCount = 0;
             OpenFileDialog dlg = new OpenFileDialog();
             dlg.Filter = "XPS Document|*.xps";
@@ -43,10 +43,11 @@ namespace LecteurLivre
             {
                 Filename = dlg.FileName;
                 string[] result;
-                result = Filename.Split(charSeparators);
-                // Keeps the segment just before the extension, e.g. "C:\docs\livre.xps" gives
-                // "livre". PNGs are therefore written relative to the current directory.
-                name = result[result.Count() - 2];
+                result = Path.ChangeExtension(Filename, null).Split(charSeparators);
+                // Le chemin complet sans l'extension, "\" et ":" changés en "_", p. ex.
+                // "C:\docs\livre.xps" donne "C__docs_livre" : deux XPS de même nom dans deux
+                // dossiers n'ont pas les mêmes PNG, écrits dans le répertoire courant.
+                name = string.Join("_", result);
                 try
                 {
                     // The home window stays hidden during conversion and reading.

@@ -37,7 +37,7 @@ namespace XPSReaderWPF
         {
             string folderImage = "";
             string[] folderSplit;
-            char[] splitChar = { '\\', '.' };
+            char[] splitChar = { '\\', ':' };
             int lastPage = 0;
             double pageHeight;
             double pageWidth;
@@ -49,10 +49,11 @@ namespace XPSReaderWPF
             if (dlg.ShowDialog() == true)
             {
                 Filename = dlg.FileName;
-                // Splitting on backslash and dot leaves the bare file name second to last, e.g.
-                // "C:\Docs\report.xps" gives "report"; "my.report.xps" also gives only "report".
-                folderSplit = Filename.Split(splitChar);
-                folderImage = folderSplit[folderSplit.Count() - 2];
+                // The full path without its extension, with backslash and colon turned into "_",
+                // e.g. "C:\Docs\report.xps" gives "C__Docs_report", so two documents of the same
+                // name in two folders never share their page images.
+                folderSplit = Path.ChangeExtension(Filename, null).Split(splitChar);
+                folderImage = string.Join("_", folderSplit);
 
                 // folderImage holds no directory, so page images are checked relative to the
                 // current directory; page 0 existing decides reuse over conversion.
