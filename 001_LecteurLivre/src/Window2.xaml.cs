@@ -48,6 +48,7 @@ namespace LecteurLivre
                 // "C:\docs\livre.xps" donne "C__docs_livre" : deux XPS de même nom dans deux
                 // dossiers n'ont pas les mêmes PNG, écrits dans le répertoire courant.
                 name = string.Join("_", result);
+                Chargement chargement = null;
                 try
                 {
                     // The home window stays hidden during conversion and reading.
@@ -56,7 +57,7 @@ namespace LecteurLivre
                     if (!File.Exists(name + ".Page0.png"))
                     {
                         // La fenêtre "Chargement..." reste affichée pendant la conversion.
-                        Chargement chargement = new Chargement();
+                        chargement = new Chargement();
                         chargement.Show();
                         XPSConvertion xpsconv = new XPSConvertion(Filename);
                         
@@ -78,6 +79,8 @@ namespace LecteurLivre
                 }
                 catch
                 {MessageBox.Show("Attention problème pendant la conversion !");
+                    // Une conversion en échec ne laisse pas la fenêtre "Chargement..." ouverte.
+                    if (chargement != null) chargement.Close();
                     this.Visibility = Visibility.Visible;
                 }
             }
