@@ -83,6 +83,8 @@ namespace LecteurLivre
                 bitmapEncoder.Save(fs as Stream);
                 fs.Close();
             }
+            // Libère le fichier XPS, qui resterait sinon verrouillé.
+            xpsDocument.Close();
             // The count is returned so the caller can pass it to Window1.
             return PageCount;
         }
