@@ -71,7 +71,7 @@ namespace XPSReaderWPF
 
                         // XPS document conversion and return of the last page and the dimensions
                         XPSConvertion pngFile = new XPSConvertion(Filename);
-                        // This value and the count from cached files both reach Reader as
+                        // This value and the count from cached files both reach Window1 as
                         // lastPage, so they must mean the same thing.
                         lastPage = pngFile.SaveXpsPageToBitmap(Filename, folderImage);
                         pageHeight = pngFile.PageHeight;
