@@ -80,7 +80,7 @@ namespace LecteurLivre
 
                 // FileMode.Create replaces any PNG already written under the same name.
                 FileStream fs = new FileStream(name + ".Page" + i + ".png", FileMode.Create, FileAccess.Write);
-                bitmapEncoder.Save(fs as Stream);
+                bitmapEncoder.Save(fs);
                 fs.Close();
             }
             // Libère le fichier XPS, qui resterait sinon verrouillé.
