@@ -69,7 +69,7 @@ namespace LecteurLivre
                         int i = 0;
                         while (File.Exists(name + ".Page" + i + ".png")) { i++; }
                         // pageCount gets the number of consecutive page files found from Page0.
-                        pageCount = i--;
+                        pageCount = i;
                     }
                     Window1 window1 = new Window1(name, pageCount);
                     // ShowDialog blocks until the reader is closed, then the home window is shown

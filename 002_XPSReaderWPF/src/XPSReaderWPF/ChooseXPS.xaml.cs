@@ -102,9 +102,7 @@ namespace XPSReaderWPF
                         {
                             i++;
                         }
-                        // Post-decrement assigns i before lowering it, so lastPage is the file
-                        // count.
-                        lastPage = i--;
+                        lastPage = i;
                     }
 
                     // Open the Reader with the right informations
