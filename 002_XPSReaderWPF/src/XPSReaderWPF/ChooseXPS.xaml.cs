@@ -83,7 +83,6 @@ namespace XPSReaderWPF
                     else
                     {
                         // Creation of an image
-                        Image imagetotal = new Image();
                         BitmapImage b = new BitmapImage();
                         b.BeginInit();
                         // A relative Uri would be looked up in the application's resources.
@@ -91,10 +90,9 @@ namespace XPSReaderWPF
                         b.EndInit();
 
                         // Get the last page and the dimensions
-                        imagetotal.Source = b;
                         // Only page 0 is measured.
-                        pageHeight = imagetotal.Source.Height;
-                        pageWidth = imagetotal.Source.Width;
+                        pageHeight = b.Height;
+                        pageWidth = b.Width;
 
                         // Counts consecutive files from Page0 and stops at the first gap, e.g.
                         // Page0 to Page4 give 5.
