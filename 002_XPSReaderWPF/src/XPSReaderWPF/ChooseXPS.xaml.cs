@@ -35,10 +35,10 @@ namespace XPSReaderWPF
         // Method to load the XPS File
         private void btBrowse_Click(object sender, RoutedEventArgs e)
         {
-            string folderImage = "";
+            string imageBaseName = "";
             string[] folderSplit;
             char[] splitChar = { '\\', ':' };
-            int lastPage = 0;
+            int pageCount = 0;
             double pageHeight;
             double pageWidth;
             int i = 0;
@@ -53,9 +53,9 @@ namespace XPSReaderWPF
                 // e.g. "C:\Docs\report.xps" gives "C__Docs_report", so two documents of the same
                 // name in two folders never share their page images.
                 folderSplit = Path.ChangeExtension(Filename, null).Split(splitChar);
-                folderImage = string.Join("_", folderSplit);
+                imageBaseName = string.Join("_", folderSplit);
 
-                // folderImage holds no directory, so page images are checked relative to the
+                // imageBaseName holds no directory, so page images are checked relative to the
                 // current directory; page 0 existing decides reuse over conversion.
                 try
                 {
@@ -63,19 +63,19 @@ namespace XPSReaderWPF
                     this.Visibility = Visibility.Hidden;
 
                     // If conversion files don't exist
-                    if (!File.Exists(folderImage + ".Page" + (i) + ".png"))
+                    if (!File.Exists(imageBaseName + ".Page" + (i) + ".png"))
                     {
                         // Lauch of the loading window
                         Loading wLoading = new Loading();
                         wLoading.Show();
 
-                        // XPS document conversion and return of the last page and the dimensions
-                        XPSConvertion pngFile = new XPSConvertion(Filename);
+                        // XPS document conversion and return of the page count and the dimensions
+                        XPSConvertion converter = new XPSConvertion(Filename);
                         // This value and the count from cached files both reach Window1 as
-                        // lastPage, so they must mean the same thing.
-                        lastPage = pngFile.SaveXpsPageToBitmap(Filename, folderImage);
-                        pageHeight = pngFile.PageHeight;
-                        pageWidth = pngFile.PageWidth;
+                        // pageCount, so they must mean the same thing.
+                        pageCount = converter.SaveXpsPageToBitmap(Filename, imageBaseName);
+                        pageHeight = converter.PageHeight;
+                        pageWidth = converter.PageWidth;
 
                         // Closure of the loading window
                         wLoading.Close();
@@ -86,25 +86,25 @@ namespace XPSReaderWPF
                         BitmapImage b = new BitmapImage();
                         b.BeginInit();
                         // A relative Uri would be looked up in the application's resources.
-                        b.UriSource = new Uri(Path.GetFullPath(folderImage + ".Page" + (i) + ".png"));
+                        b.UriSource = new Uri(Path.GetFullPath(imageBaseName + ".Page" + (i) + ".png"));
                         b.EndInit();
 
-                        // Get the last page and the dimensions
+                        // Get the dimensions
                         // Only page 0 is measured.
                         pageHeight = b.Height;
                         pageWidth = b.Width;
 
                         // Counts consecutive files from Page0 and stops at the first gap, e.g.
                         // Page0 to Page4 give 5.
-                        while (File.Exists(folderImage + ".Page" + (i) + ".png"))
+                        while (File.Exists(imageBaseName + ".Page" + (i) + ".png"))
                         {
                             i++;
                         }
-                        lastPage = i;
+                        pageCount = i;
                     }
 
                     // Open the Reader with the right informations
-                    Window1 rXPS = new Window1(folderImage, lastPage, pageHeight, pageWidth);
+                    Window1 rXPS = new Window1(imageBaseName, pageCount, pageHeight, pageWidth);
                     rXPS.ShowDialog();
                     this.Visibility = Visibility.Visible;
                 }
