@@ -63,7 +63,7 @@ namespace XPSReaderWPF
                     this.Visibility = Visibility.Hidden;
 
                     // If conversion files don't exist
-                    if (!File.Exists(imageBaseName + ".Page" + (i) + ".png"))
+                    if (!File.Exists(imageBaseName + ".Page" + i + ".png"))
                     {
                         // Lauch of the loading window
                         Loading wLoading = new Loading();
@@ -86,7 +86,7 @@ namespace XPSReaderWPF
                         BitmapImage b = new BitmapImage();
                         b.BeginInit();
                         // A relative Uri would be looked up in the application's resources.
-                        b.UriSource = new Uri(Path.GetFullPath(imageBaseName + ".Page" + (i) + ".png"));
+                        b.UriSource = new Uri(Path.GetFullPath(imageBaseName + ".Page" + i + ".png"));
                         b.EndInit();
 
                         // Get the dimensions
@@ -96,7 +96,7 @@ namespace XPSReaderWPF
 
                         // Counts consecutive files from Page0 and stops at the first gap, e.g.
                         // Page0 to Page4 give 5.
-                        while (File.Exists(imageBaseName + ".Page" + (i) + ".png"))
+                        while (File.Exists(imageBaseName + ".Page" + i + ".png"))
                         {
                             i++;
                         }
