@@ -6,7 +6,7 @@ using System.Windows.Xps.Packaging;
 namespace LecteurLivre
 {
     /// <summary>
-    /// Window1.xaml 的交互逻辑
+    /// Logique d'interaction pour Window1.xaml
     /// </summary>
     public partial class Window1 : Window
     {
